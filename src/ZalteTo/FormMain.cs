@@ -1,4 +1,4 @@
-using ZalteTo.Class;
+using Class;
 using System;
 using System.Windows.Forms;
 using System.Threading;
