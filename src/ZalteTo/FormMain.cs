@@ -423,6 +423,13 @@ namespace ZalteTo
             // does not stack up ticks.
             timer_PKProc.Enabled = false;
 
+            // Mono never raises SerialPort.DataReceived; the bytes wait in BytesToRead, so on Mono
+            // the handler is called from here. On .NET the event stays the only reader.
+            if (Type.GetType("Mono.Runtime") != null && serialPort.IsOpen)
+            {
+                serialPort_DataReceived(serialPort, null);
+            }
+
             // Raw text from the serial thread is queued in DataReceived and drained here on the UI
             // thread. This keeps all control access on the UI thread.
             while (CDefine.T_RecvDataQue.Count > 0)
