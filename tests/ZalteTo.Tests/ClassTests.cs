@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using Class;
 using Xunit;
-using ZalteTo;
 
 namespace ZalteTo.Tests
 {
