@@ -595,6 +595,8 @@ namespace ZalteTo
             {
                 MessageBox.Show("Hex File load fail !!", "Download", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 CLog.ERROUT("[Hex File load Fail][" + Txt_FileName + "]");
+                m_DLK = DLKind.None;
+                timer_MDChk.Enabled = true;
                 return false;
             }
 

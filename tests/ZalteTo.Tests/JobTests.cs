@@ -163,6 +163,25 @@ namespace ZalteTo.Tests
         }
 
         [Fact]
+        public void DownloadOfAFileThatNoLongerLoadsGoesBackToModeChecks()
+        {
+            WithJig((jig, f) =>
+            {
+                ConnectInBootloader(jig, f);
+                string hex = WriteHex(300);
+                SelectHex(f, hex);
+                File.WriteAllText(hex, "hello\n");
+
+                bool told = false;
+                Ui.Answer("Download", d => { told = true; d.Close(); });
+                Ui.Click(f, "PM_Download");
+                Assert.True(Ui.Pump(() => told));
+                int checks = jig.Count("@HC");
+                Assert.True(Ui.Pump(() => jig.Count("@HC") > checks, 5000));
+            });
+        }
+
+        [Fact]
         public void VerifyComparesEveryPageWithTheFile()
         {
             WithJig((jig, f) =>
