@@ -148,8 +148,9 @@ namespace Class
             }
             catch (Exception e)
             {
-                // Only Kind and Class are reset here; fields set before the exception keep their
-                // values.
+                // Only Kind, Class and the packet flag are reset here; fields set before the
+                // exception keep their values.
+                m_bIsPK = false;
                 m_PKKind = PacketKind.PK_NONE;
                 m_PKClass = PacketClass.PC_NONE;
                 CLog.ERROUT("[CPacket ERROR][Set(string) Fail !!]");
@@ -212,8 +213,13 @@ namespace Class
         {
             string strPK = "";
             
-            // Text before the first '$' is discarded.
+            // Text before the first '$' is discarded, all of it when there is no '$' yet.
             int startidx = m_sRData.IndexOf('$');
+            if (startidx == -1)
+            {
+                m_sRData = "";
+                return strPK;
+            }
             if (startidx > 0)
             {
                 m_sRData = m_sRData.Substring(startidx);

@@ -105,9 +105,12 @@ namespace ZalteTo.Tests
 
             proc.SetData("B#$DEO#$DV");
             proc.SetData("X#");
+            // A reply whose start mark was lost is dropped, and the stream goes on.
+            proc.SetData("HCA#");
+            proc.SetData("$HCA#");
             var got = CDefine.T_PKQue.Select(p => p.RecvData).ToArray();
             CDefine.T_PKQue.Clear();
-            Assert.Equal(new[] { "$HCB#", "$DEO#", "$DVX#" }, got);
+            Assert.Equal(new[] { "$HCB#", "$DEO#", "$DVX#", "$HCA#" }, got);
         }
     }
 }
