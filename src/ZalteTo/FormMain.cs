@@ -142,6 +142,7 @@ namespace ZalteTo
 
                 timer_PKProc.Enabled = false;
                 timer_MDChk.Enabled = false;
+                m_bMDChkSendFlag = false;
 
                 // The receive buffers are cleared so stale bytes from this session are not parsed
                 // after the next connect.
@@ -222,7 +223,7 @@ namespace ZalteTo
             if (!HEXLD.LoadData(ref m_SLHexData))
             {
                 MessageBox.Show("Hex File load fail !!", "Hex Select", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                CLog.ERROUT("[Hex File load Fail][" + Txt_FileName + "]");
+                CLog.ERROUT("[Hex File load Fail][" + Txt_FileName.Text + "]");
             }
             ControlDisplay();
         }
@@ -594,7 +595,7 @@ namespace ZalteTo
             if (!HEXLD.LoadData(ref m_SLHexData))
             {
                 MessageBox.Show("Hex File load fail !!", "Download", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                CLog.ERROUT("[Hex File load Fail][" + Txt_FileName + "]");
+                CLog.ERROUT("[Hex File load Fail][" + Txt_FileName.Text + "]");
                 m_DLK = DLKind.None;
                 timer_MDChk.Enabled = true;
                 return false;
@@ -694,6 +695,9 @@ namespace ZalteTo
 
         private void RecvDL(CRPacket RPK)
         {
+            // A reply that comes after the run has ended, e.g. by timeout, is dropped.
+            if (m_DLK == DLKind.None) return;
+
             if (!RPK.Succ)
             {
                 FialProc_DL(DLResult.DataFail);

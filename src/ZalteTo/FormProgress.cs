@@ -91,7 +91,7 @@ namespace ZalteTo
 
             if (m_iPreStep < curStep)
             {
-                for (int idx = 0; idx < curStep - m_iPreStep; idx++)
+                for (int idx = m_iPreStep; idx < curStep; idx++)
                 {
                     this.progressBar.PerformStep();
                     m_iPreStep++;
