@@ -234,10 +234,10 @@ namespace Class
 
             // If a second '$' comes before '#', only the last start is kept, e.g. "$DE$DEO#"
             // yields "$DEO#".
-            int data = strPK.LastIndexOf('$');
-            if (data != 0)
+            int lastStartIdx = strPK.LastIndexOf('$');
+            if (lastStartIdx != 0)
             {
-                strPK = strPK.Substring(data);
+                strPK = strPK.Substring(lastStartIdx);
             }
 
             // Only what follows '#' stays in the buffer.

@@ -29,7 +29,7 @@ namespace Class
         {
             // Target/Subject 정보 구함.
             CRPacket.PacketKind ePKind = (CRPacket.PacketKind)args[0];
-            string sPrefix = m_dicPKKindStr[ePKind];
+            string sHead = m_dicPKKindStr[ePKind];
 
             // Data 정보 구함.
             string strData = "";
@@ -51,7 +51,7 @@ namespace Class
                     break;
             }
 
-            string strRet = C_PK_PREFIX + sPrefix + strData + C_PK_SUFFIX;
+            string strRet = C_PK_PREFIX + sHead + strData + C_PK_SUFFIX;
             return strRet;
         }
 

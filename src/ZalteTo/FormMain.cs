@@ -9,7 +9,7 @@ namespace ZalteTo
 {
     public partial class FormMain : Form
     {
-        private const int C_StatusLableDisplayTime = 30;
+        private const int C_StatusLabelDisplayTime = 30;
         private const int C_DL_TIMEOUT = 1000;
         private const int C_MDCHK_TIMEOUT = 100;
         private const int C_MDCHK_RETRY = 3;
@@ -446,7 +446,7 @@ namespace ZalteTo
                 // seconds without a reply before the run fails.
                 if (++m_iTimeOut >= C_DL_TIMEOUT)
                 {
-                    FialProc_DL(DLResult.Timeout);
+                    FailProc_DL(DLResult.Timeout);
                 }
             }
 
@@ -523,7 +523,7 @@ namespace ZalteTo
         {
             // The message stays for 30 ticks of the 1 s status timer, which is about 30 seconds,
             // and is then cleared.
-            m_iStatusLabelDisTime = C_StatusLableDisplayTime;
+            m_iStatusLabelDisTime = C_StatusLabelDisplayTime;
 
             if (ErrFlag == true)
             {
@@ -610,12 +610,12 @@ namespace ZalteTo
                 // Download sends one erase packet plus one packet per page, so the total is Count
                 // + 1. With 5 pages, 6 replies are needed before the run ends.
                 m_iMaxPKCnt = m_SLHexData.Count + 1;
-                m_FormProgress = new FormProgress(C_StatusLableDisplayTime + 10);
+                m_FormProgress = new FormProgress(C_StatusLabelDisplayTime + 10);
             }
             else
             {
                 m_iMaxPKCnt = m_SLHexData.Count;
-                m_FormProgress = new FormProgress(C_StatusLableDisplayTime);
+                m_FormProgress = new FormProgress(C_StatusLabelDisplayTime);
             }
 
             m_FormProgress.Show();
@@ -688,7 +688,7 @@ namespace ZalteTo
             }
             if (!SendData(sendPK))
             {
-                FialProc_DL(DLResult.SendFail);
+                FailProc_DL(DLResult.SendFail);
                 return;
             }
         }
@@ -700,7 +700,7 @@ namespace ZalteTo
 
             if (!RPK.Succ)
             {
-                FialProc_DL(DLResult.DataFail);
+                FailProc_DL(DLResult.DataFail);
                 return;
             }
 
@@ -725,7 +725,7 @@ namespace ZalteTo
             }
         }
 
-        private void FialProc_DL(DLResult DLRes)
+        private void FailProc_DL(DLResult DLRes)
         {
             string errKIND = "";
 
