@@ -112,16 +112,12 @@ namespace Class
 
         public override string ToString()
         {
-            string strResult = null;
-            strResult = String.Format("[Length:{0}][Addr:{1}][Type:{2}][Data:{3}][CRC:{4}]", msLength, msAddr, msType, msData, msCrc);
-            return strResult;
+            return String.Format("[Length:{0}][Addr:{1}][Type:{2}][Data:{3}][CRC:{4}]", msLength, msAddr, msType, msData, msCrc);
         }
 
         public string ToIntelHexFormat()
         {
-            string strResult = null;
-            strResult = String.Format(":{0}{1}{2}{3}{4}", msLength, msAddr, msType, msData, msCrc);
-            return strResult;
+            return String.Format(":{0}{1}{2}{3}{4}", msLength, msAddr, msType, msData, msCrc);
         }
 
         /// <summary>
@@ -132,9 +128,7 @@ namespace Class
         {
             string strRet = "";
 
-            string tempFormat = format;
-
-            foreach (string val in tempFormat.Split(','))
+            foreach (string val in format.Split(','))
             {
                 switch (Convert.ToInt16(val))
                 {
@@ -164,9 +158,7 @@ namespace Class
         /// </summary>
         public string EndIntelHexFormat()
         {
-            string strResult = null;
-            strResult = ":00000001FF";
-            return strResult;
+            return ":00000001FF";
         }
     }
 

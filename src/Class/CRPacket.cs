@@ -129,7 +129,7 @@ namespace Class
                     case PacketKind.PK_DL_D:
                     case PacketKind.PK_DL_V:
                         // Anything but exactly "O" counts as failure.
-                        m_bSucc = (m_sData == "O") ? true : false;      // O/X 형태의 Return이 필요한 패킷.
+                        m_bSucc = (m_sData == "O");      // O/X 형태의 Return이 필요한 패킷.
                         break;
                     case PacketKind.PK_HW_C:
                         // Anything but "B", including empty data, is taken as Application.

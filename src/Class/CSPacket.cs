@@ -51,8 +51,7 @@ namespace Class
                     break;
             }
 
-            string strRet = C_PK_PREFIX + sHead + strData + C_PK_SUFFIX;
-            return strRet;
+            return C_PK_PREFIX + sHead + strData + C_PK_SUFFIX;
         }
 
         public CSPacket()

@@ -313,14 +313,11 @@ namespace ZalteTo
             {
                 int iReadDataLength = serialPort.BytesToRead;
                 byte[] bReadData = new byte[iReadDataLength];
-                string rtnStr = "";
 
                 serialPort.Read(bReadData, 0, iReadDataLength);
                 // The bytes are decoded with the system ANSI code page. Packet text is expected to
                 // be single-byte characters.
-                rtnStr = System.Text.Encoding.Default.GetString(bReadData);
-
-                CDefine.T_RecvDataQue.Enqueue(rtnStr);
+                CDefine.T_RecvDataQue.Enqueue(System.Text.Encoding.Default.GetString(bReadData));
             }
         }
 
@@ -675,13 +672,13 @@ namespace ZalteTo
                         // The page number sent to the device is one less than the packet count,
                         // because packet 0 was the erase. With 5 pages: packets 0..5 are erase,
                         // page 0, ..., page 4.
-                        sendPK = CSPacket.MakePacket(CRPacket.PacketKind.PK_DL_D, (m_iSPKCnt - 1), (string)m_SLHexData[m_iSPKCnt - 1]);
+                        sendPK = CSPacket.MakePacket(CRPacket.PacketKind.PK_DL_D, (m_iSPKCnt - 1), m_SLHexData[m_iSPKCnt - 1]);
                     }
                     break;
                 case DLKind.Verify:
                     // Verify has no erase step, so the packet index and the page index are the
                     // same value.
-                    sendPK = CSPacket.MakePacket(CRPacket.PacketKind.PK_DL_V, m_iSPKCnt, (string)m_SLHexData[(int)m_iSPKCnt]);
+                    sendPK = CSPacket.MakePacket(CRPacket.PacketKind.PK_DL_V, m_iSPKCnt, m_SLHexData[m_iSPKCnt]);
                     break;
                 default:
                     return;
@@ -740,11 +737,11 @@ namespace ZalteTo
                     }
                     else
                     {
-                        errKIND = "[Page No:" + (m_iSPKCnt - 1) + "][Data:" + (string)m_SLHexData[m_iSPKCnt - 1] + "]";
+                        errKIND = "[Page No:" + (m_iSPKCnt - 1) + "][Data:" + m_SLHexData[m_iSPKCnt - 1] + "]";
                     }
                     break;
                 case DLKind.Verify:
-                    errKIND = "[Page No:" + m_iSPKCnt + "][Data:" + (string)m_SLHexData[(int)m_iSPKCnt] + "]";
+                    errKIND = "[Page No:" + m_iSPKCnt + "][Data:" + m_SLHexData[m_iSPKCnt] + "]";
                     break;
             }
 
