@@ -76,8 +76,8 @@ namespace Class
                 // characters.
                 int WantedLength = (this.mLineDataLen * 2);
 
-                int DeviceSizeCnt = -1;
-                int BufferSizeCnt = -1;
+                int LastByteAddress = -1;
+                int LineAddress = -1;
                 int CompareAddress = -1;
                 this.mSLTransData.Clear();
 
@@ -88,26 +88,26 @@ namespace Class
 
                     // For the first record, start one byte before its address. This way no leading
                     // FF padding is added, and output lines begin at the first data address.
-                    if (DeviceSizeCnt == -1)
+                    if (LastByteAddress == -1)
                     {
-                        DeviceSizeCnt = CompareAddress - 1;
-                        BufferSizeCnt = CompareAddress;
+                        LastByteAddress = CompareAddress - 1;
+                        LineAddress = CompareAddress;
                     }
 
                     {
-                        // DeviceSizeCnt is the last byte address already in the buffer. A record
-                        // that starts at or before it overlaps earlier data, so the whole
+                        // LastByteAddress is the address of the last byte already in the buffer. A
+                        // record that starts at or before it overlaps earlier data, so the whole
                         // conversion fails.
-                        if((DeviceSizeCnt+1) <= CompareAddress)
+                        if((LastByteAddress+1) <= CompareAddress)
                         {
                             // Fill the gap with FF bytes. For example, a 16-byte record at 0x100
-                            // leaves DeviceSizeCnt at 0x10F, so a record at 0x120 first gets 0x120
-                            // - 0x110 = 16 FF bytes.
-                            int tempSize = CompareAddress - (DeviceSizeCnt + 1);
-                            for (int j = 0; j < tempSize; j++)
+                            // leaves LastByteAddress at 0x10F, so a record at 0x120 first gets
+                            // 0x120 - 0x110 = 16 FF bytes.
+                            int GapSize = CompareAddress - (LastByteAddress + 1);
+                            for (int j = 0; j < GapSize; j++)
                             {
                                 strBuf += "FF";
-                                DeviceSizeCnt++;
+                                LastByteAddress++;
                             }
                         }                        
                         else
@@ -117,21 +117,21 @@ namespace Class
                     }
                     
                     strBuf += BufIntelHex.Data;
-                    DeviceSizeCnt += (BufIntelHex.Data.Length /2);
+                    LastByteAddress += (BufIntelHex.Data.Length /2);
 
-                    // Cut off every full line now. Each one is keyed by BufferSizeCnt, which grows
+                    // Cut off every full line now. Each one is keyed by LineAddress, which grows
                     // by 128 bytes per line.
                     while(strBuf.Length >= WantedLength)
                     {
                         CIntelHex IntelHex = new CIntelHex(
-                                                                BufferSizeCnt,
+                                                                LineAddress,
                                                                 "00",
                                                                 strBuf.Substring(0, WantedLength));
 
                         this.mSLTransData[IntelHex.Addr] = IntelHex;
 
                         strBuf = strBuf.Substring(WantedLength, (strBuf.Length - WantedLength));
-                        BufferSizeCnt += (WantedLength/2);
+                        LineAddress += (WantedLength/2);
                     }
 
                 }
@@ -144,16 +144,16 @@ namespace Class
                     for (int i = strBuf.Length; i < WantedLength; i += 2)
                     {
                         strBuf += "FF";
-                        DeviceSizeCnt++;
+                        LastByteAddress++;
                     }
                     CIntelHex IntelHex = new CIntelHex(
-                                                           BufferSizeCnt,
+                                                           LineAddress,
                                                            "00",
                                                            strBuf.Substring(0, WantedLength));
                     this.mSLTransData[IntelHex.Addr] = IntelHex;
 
                     strBuf = strBuf.Substring(WantedLength, (strBuf.Length - WantedLength));
-                    BufferSizeCnt += (WantedLength / 2);
+                    LineAddress += (WantedLength / 2);
                 }
             }
             catch(System.Exception Exp)
